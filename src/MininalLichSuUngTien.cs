@@ -1,0 +1,36 @@
+using DevExpress.Xpo;
+using DevExpress.ExpressApp.DC;
+using DorvoVio.Module.BusinessObjects;
+using Syvarel.Module.BusinessObjects.QuanLyCanHo;
+
+namespace Syvarel.Module.BusinessObjects.QuanLyHHMG
+{
+    /// <summary>
+    /// An advance paid to the seller on one apartment.
+    /// </summary>
+    public class MininalLichSuUngTien : MasterBaseObject
+    {
+        public MininalLichSuUngTien(Session session)
+            : base(session)
+        {
+
+        }
+
+        decimal soTien;
+        [XafDisplayName("Số tiền")]
+        public decimal SoTien
+        {
+            get { return soTien; }
+            set { SetPropertyValue("SoTien", ref soTien, value); }
+        }
+
+        MininalDanhSachCanHo mininalDanhSachCanHo;
+        [XafDisplayName("Căn hộ")]
+        [Association("DanhSachCanHo-LichSuUngTien")]
+        public MininalDanhSachCanHo MininalDanhSachCanHo
+        {
+            get { return mininalDanhSachCanHo; }
+            set { SetPropertyValue("MininalDanhSachCanHo", ref mininalDanhSachCanHo, value); }
+        }
+    }
+}
