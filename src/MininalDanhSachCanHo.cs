@@ -159,7 +159,7 @@ namespace Syvarel.Module.BusinessObjects.QuanLyCanHo
             set { SetPropertyValue("VAT", ref vAT, value); }
         }
         decimal tongHHMGVaHHBSGomVAT;
-        [XafDisplayName("Tổng HHMG và HH bổ sung chưa VAT")]
+        [XafDisplayName("Tổng HHMG và HH bổ sung gồm VAT")]
         [NonPersistent]
         [DetailViewLayout("Thông tin chung", 0)]
 

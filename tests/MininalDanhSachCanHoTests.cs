@@ -1,3 +1,6 @@
+using System.Linq;
+using System.Reflection;
+using DevExpress.ExpressApp.DC;
 using DevExpress.Xpo;
 using Syvarel.Module.BusinessObjects.QuanLyCanHo;
 using Syvarel.Module.BusinessObjects.QuanLyHHMG;
@@ -64,5 +67,15 @@ public class MininalDanhSachCanHoTests
 
         Assert.Equal(new[] { canHo }, seller.MininalDanhSachCanHo);
         Assert.Empty(leader.MininalDanhSachCanHo);
+    }
+
+    [Fact]
+    public void EachPropertyCarriesItsOwnCaption()
+    {
+        var captions = typeof(MininalDanhSachCanHo).GetProperties()
+            .Select(p => p.GetCustomAttribute<XafDisplayNameAttribute>()?.DisplayName)
+            .Where(c => c != null).ToList();
+
+        Assert.Equal(captions.Count, captions.Distinct().Count());
     }
 }
